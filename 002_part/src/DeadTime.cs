@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public partial class DeadTime : MonoBehaviour {
+
+	// Use this for initialization
+	public virtual void Awake ()
+	{
+		// Removal is scheduled once, deadTime seconds after Awake.
+		Destroy (gameObject, deadTime);
+	}
+	
+	public virtual void Main () {
+	
+	}
+}
