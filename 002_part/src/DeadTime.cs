@@ -3,6 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public partial class DeadTime : MonoBehaviour {
 
+	// Seconds until the object is removed; set where it is made.
+	public float deadTime;
+
 	// Use this for initialization
 	public virtual void Awake ()
 	{

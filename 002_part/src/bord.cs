@@ -3,6 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public partial class bord : MonoBehaviour {
 
+	// 1 puts the object at the screen's bottom-left, 2 at its bottom-right.
+	public int type;
+	public Camera cam;
 
 	// Use this for initialization
 	public virtual new void Start () {
