@@ -63,7 +63,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>The object leaves the scene at the end of the frame in which its time is up.</summary>
-		public static void Destroy(Object obj, float t = 0f) => Engine.destroys[(GameObject)obj] = Time.time + t;
+		public static void Destroy(Object obj, float t = 0f) => Engine.destroys[(GameObject)obj] = Time.FrameAfter(t);
 	}
 
 	public class GameObject : Object
@@ -90,10 +90,10 @@ namespace UnityEngine
 		public static GameObject FindGameObjectWithTag(string tag) => Engine.scene.Find(g => g.tag == tag);
 
 		/// <summary>Calls the method on each script of the object: how a host delivers a contact or a tap.</summary>
-		public void SendMessage(string methodName, object value)
+		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (var b in components.OfType<MonoBehaviour>().ToArray())
-				b.GetType().GetMethod(methodName, Engine.flags)?.Invoke(b, new[] { value });
+				b.GetType().GetMethod(methodName, Engine.flags)?.Invoke(b, value == null ? null : new[] { value });
 		}
 	}
 
@@ -171,7 +171,7 @@ namespace UnityEngine
 		public void StartCoroutine(IEnumerator routine)
 		{
 			if (routine.MoveNext())
-				Engine.coroutines.Add((this, routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
+				Engine.coroutines.Add((this, routine, Time.FrameAfter((routine.Current as WaitForSeconds)?.seconds ?? 0)));
 		}
 	}
 
@@ -180,6 +180,7 @@ namespace UnityEngine
 		internal static int frame;
 		public static float deltaTime => 1f / 60;
 		public static float time => frame / 60f;
+		internal static int FrameAfter(float seconds) => frame + (int)MathF.Round(seconds / deltaTime);
 	}
 
 	public static class Screen
@@ -271,8 +272,8 @@ namespace UnityEngine
 		internal const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		/// <summary>The live scene; a prefab is taken out of it, so that only Instantiate copies it.</summary>
 		public static readonly List<GameObject> scene = new List<GameObject>();
-		internal static readonly Dictionary<GameObject, float> destroys = new Dictionary<GameObject, float>();
-		internal static readonly List<(MonoBehaviour owner, IEnumerator routine, float due)> coroutines = new List<(MonoBehaviour, IEnumerator, float)>();
+		internal static readonly Dictionary<GameObject, int> destroys = new Dictionary<GameObject, int>();
+		internal static readonly List<(MonoBehaviour owner, IEnumerator routine, int due)> coroutines = new List<(MonoBehaviour, IEnumerator, int)>();
 		static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 
 		/// <summary>One frame: Awake and Start once, Update, the coroutines due, OnGUI, the destroys due.</summary>
@@ -283,13 +284,13 @@ namespace UnityEngine
 			foreach (var b in Behaviours())
 				Call(b, "Update");
 			foreach (var c in coroutines.ToArray())
-				if (Time.time >= c.due && coroutines.Remove(c) && scene.Contains(c.owner.gameObject))
+				if (Time.frame >= c.due && coroutines.Remove(c) && scene.Contains(c.owner.gameObject))
 					c.owner.StartCoroutine(c.routine);
 			GUI.controls.Clear();
 			foreach (var b in Behaviours())
 				Call(b, "OnGUI");
 			GUI.click = null;
-			foreach (var d in destroys.Where(d => Time.time >= d.Value).ToArray())
+			foreach (var d in destroys.Where(d => Time.frame >= d.Value).ToArray())
 			{
 				scene.Remove(d.Key);
 				destroys.Remove(d.Key);
