@@ -8,48 +8,51 @@ public static class Program
 	public static void Main()
 	{
 		Application.build = Build;
-		Application.LoadLevel(0);
-		Engine.Step();
+		Command("load 0");
 		string line;
 		while (!Application.quit && (line = Console.ReadLine()) != null)
+			Command(line);
+	}
+
+	/// <summary>Runs one command, then prints the screen.</summary>
+	public static void Command(string line)
+	{
+		var a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		var go = a.Length > 1 ? GameObject.Find(a[1]) : null;
+		switch (a.Length > 0 ? a[0] : "")
 		{
-			var a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			var go = a.Length > 1 ? GameObject.Find(a[1]) : null;
-			switch (a.Length > 0 ? a[0] : "")
-			{
-				case "wait":
-					for (int i = (int)Math.Round(float.Parse(a[1]) * 60); i > 0; i--)
-						Engine.Step();
-					break;
-				case "touch" when go != null:
-					Touch(go);
-					break;
-				case "tap" when go != null:
-					go.SendMessage("OnMouseDown");
+			case "wait":
+				for (int i = (int)Math.Round(float.Parse(a[1]) * 60); i > 0; i--)
 					Engine.Step();
-					break;
-				case "click":
-					GUI.click = new Vector2(float.Parse(a[1]), float.Parse(a[2]));
-					Engine.Step();
-					break;
-				case "load":
-					Application.LoadLevel(int.Parse(a[1]));
-					Engine.Step();
-					break;
-				case "show":
-					Console.WriteLine(go == null ? $"{a[1]} is gone" : $"{a[1]} at {go.transform.position}, yaw {go.transform.eulerAngles.y:0.##}");
-					break;
-				default:
-					Console.WriteLine("commands: wait S, touch NAME, tap NAME, click X Y, load N, show NAME");
-					break;
-			}
-			foreach (var c in GUI.controls)
-				Console.WriteLine($"  {c.kind} {c.rect} {c.text}");
+				break;
+			case "touch" when go != null:
+				Touch(go);
+				break;
+			case "tap" when go != null:
+				go.SendMessage("OnMouseDown");
+				Engine.Step();
+				break;
+			case "click":
+				GUI.click = new Vector2(float.Parse(a[1]), float.Parse(a[2]));
+				Engine.Step();
+				break;
+			case "load":
+				Application.LoadLevel(int.Parse(a[1]));
+				Engine.Step();
+				break;
+			case "show":
+				Console.WriteLine(go == null ? $"{a[1]} is gone" : $"{a[1]} at {go.transform.position}, yaw {go.transform.eulerAngles.y:0.##}");
+				break;
+			default:
+				Console.WriteLine("commands: wait S, touch NAME, tap NAME, click X Y, load N, show NAME");
+				break;
 		}
+		foreach (var c in GUI.controls)
+			Console.WriteLine($"  {c.kind} {c.rect} {c.text}");
 	}
 
 	/// <summary>The demon's collider meets the object's trigger, then one frame.</summary>
-	public static void Touch(GameObject other)
+	static void Touch(GameObject other)
 	{
 		var demon = GameObject.Find("demon");
 		demon.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());

@@ -179,7 +179,6 @@ namespace UnityEngine
 	{
 		internal static int frame;
 		public static float deltaTime => 1f / 60;
-		public static float time => frame / 60f;
 		internal static int FrameAfter(float seconds) => frame + (int)MathF.Round(seconds / deltaTime);
 	}
 
