@@ -93,7 +93,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (var b in components.OfType<MonoBehaviour>().ToArray())
-				b.GetType().GetMethod(methodName, Engine.flags)?.Invoke(b, value == null ? null : new[] { value });
+				Engine.Call(b, methodName, value);
 		}
 	}
 
@@ -283,7 +283,7 @@ namespace UnityEngine
 			foreach (var b in Behaviours())
 				Call(b, "Update");
 			foreach (var c in coroutines.ToArray())
-				if (Time.frame >= c.due && coroutines.Remove(c) && scene.Contains(c.owner.gameObject))
+				if (Time.frame >= c.due && coroutines.Remove(c))
 					c.owner.StartCoroutine(c.routine);
 			GUI.controls.Clear();
 			foreach (var b in Behaviours())
@@ -308,6 +308,6 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Behaviours() => scene.ToArray().Where(scene.Contains).SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray());
 
-		static void Call(MonoBehaviour b, string method) => b.GetType().GetMethod(method, flags)?.Invoke(b, null);
+		internal static void Call(MonoBehaviour b, string method, object value = null) => b.GetType().GetMethod(method, flags)?.Invoke(b, value == null ? null : new[] { value });
 	}
 }
