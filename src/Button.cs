@@ -13,6 +13,6 @@ public class Button : MonoBehaviour
 	IEnumerator PlayEffect(){ 
 		// Each tap spawns one effect at effectPos after 0.4 seconds.
 		yield return new WaitForSeconds (0.4f);
-		Transform effect = Instantiate(effectToPlay,effectPos,Quaternion.identity) as Transform;
+		Instantiate(effectToPlay,effectPos,Quaternion.identity);
 	}
 }

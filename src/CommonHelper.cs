@@ -11,8 +11,7 @@ public class CommonHelper {
 		// Example: width 300 on a 1080-wide screen gives x = 390.
 		float x = (Screen.width - width)/2;
 		float y = (Screen.height - height)/2;
-		Rect ret = new Rect(x,y,width,height);
-		return ret;
+		return new Rect(x,y,width,height);
 	}
 		
 }

@@ -74,11 +74,9 @@ public class MonsterControllerLevel4 : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.Vector3 eulerAngles = base.transform.eulerAngles;
 		base.transform.LookAt(this.demonObj.transform);
-		float y = base.transform.eulerAngles.y;
-		float max_delta = this.m_rotSpeed * UnityEngine.Time.deltaTime;
-		float y2 = UnityEngine.Mathf.MoveTowardsAngle(eulerAngles.y, y, max_delta);
+		float yaw = UnityEngine.Mathf.MoveTowardsAngle(eulerAngles.y, base.transform.eulerAngles.y, this.m_rotSpeed * UnityEngine.Time.deltaTime);
 		// Only yaw is kept, so the monster stays upright even if LookAt tilted it.
-		base.transform.eulerAngles = new UnityEngine.Vector3(0f, y2, 0f);
+		base.transform.eulerAngles = new UnityEngine.Vector3(0f, yaw, 0f);
 	}
 
 	private void OnTriggerEnter(UnityEngine.Collider other)

@@ -53,7 +53,7 @@ public class SceneController : UnityEngine.MonoBehaviour
 		// The first to finish clears the flag and hides the box.
 		if (GameController.num < 200 && this.isCollider)
 		{
-			UnityEngine.GUI.Box(new UnityEngine.Rect((float)UnityEngine.Screen.width / 2f - 180f, (float)UnityEngine.Screen.height / 2f - 30f, 360f, 60f), "BEFORE INTO THE NEXT SCENE YOU MUST GET ALL OF THE GOLDS", this.mystyle);
+			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 2f - 180f, UnityEngine.Screen.height / 2f - 30f, 360f, 60f), "BEFORE INTO THE NEXT SCENE YOU MUST GET ALL OF THE GOLDS", this.mystyle);
 			this.WaitForSomeTimes();
 			base.StartCoroutine("WaitForSomeTimes");
 		}

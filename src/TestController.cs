@@ -21,11 +21,11 @@ public class TestController : UnityEngine.MonoBehaviour
 	{
 		// Both buttons are 200 wide and centred horizontally, stacked at y 150 and 240 without
 		// overlapping.
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)UnityEngine.Screen.width / 2f - 100f, 150f, 200f, 80f), "Click"))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2f - 100f, 150f, 200f, 80f), "Click"))
 		{
 			this.adMobUIManager.OnGameOver1();
 		}
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)UnityEngine.Screen.width / 2f - 100f, 240f, 200f, 80f), "Click1"))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2f - 100f, 240f, 200f, 80f), "Click1"))
 		{
 			this.adMobUIManager.OnGameOver2();
 		}

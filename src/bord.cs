@@ -8,7 +8,7 @@ public partial class bord : MonoBehaviour {
 	public Camera cam;
 
 	// Use this for initialization
-	public virtual new void Start () {
+	public virtual void Start () {
 
         cam = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 
