@@ -3,9 +3,9 @@ using System.Collections;
 
 public class GoldController : MonoBehaviour 
 {
-	private float startPosionY;
-	private float startPosionX;
-	private float startPosionZ;
+	private float startPositionY;
+	private float startPositionX;
+	private float startPositionZ;
 
 	public AudioClip soundName;
 	/// <summary>
@@ -16,9 +16,9 @@ public class GoldController : MonoBehaviour
 	private bool isDown = true;
 
 	void  Start (){
-		startPosionY = transform.position.y;
-		startPosionX = transform.position.x;
-		startPosionZ = transform.position.z;
+		startPositionY = transform.position.y;
+		startPositionX = transform.position.x;
+		startPositionZ = transform.position.z;
 	}
 	
 	void  PlaySound(AudioClip soundName){
@@ -33,9 +33,9 @@ public class GoldController : MonoBehaviour
 			transform.Translate(Vector3.up * speed);
 
 		// Bobs between the start height and 0.2 below it.
-		if (transform.position.y - startPosionY > 0) 
+		if (transform.position.y - startPositionY > 0) 
 			isDown = true;
-		if (transform.position.y - startPosionY < -0.2)
+		if (transform.position.y - startPositionY < -0.2)
 			isDown = false;
 	}
 

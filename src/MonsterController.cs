@@ -3,7 +3,7 @@ using System.Collections;
 
 public class MonsterController : MonoBehaviour 
 {
-	private float startPosionX;
+	private float startPositionX;
 	private GameObject demonObj;
 
 	public AudioClip soundName;
@@ -13,7 +13,7 @@ public class MonsterController : MonoBehaviour
 	private float speed = 0.02f;
 
 	void  Start (){
-		startPosionX = transform.position.x;
+		startPositionX = transform.position.x;
 		// Needs a scene object named "demon".
 		demonObj = GameObject.Find ("demon");
 	}

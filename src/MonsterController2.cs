@@ -2,7 +2,7 @@ using System.Collections;
 
 public class MonsterController2 : UnityEngine.MonoBehaviour
 {
-	private float startPosionX;
+	private float startPositionX;
 
 	private UnityEngine.GameObject demonObj;
 
@@ -17,7 +17,7 @@ public class MonsterController2 : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void Start()
 	{
-		this.startPosionX = base.transform.position.x;
+		this.startPositionX = base.transform.position.x;
 		this.demonObj = UnityEngine.GameObject.Find("demon");
 	}
 

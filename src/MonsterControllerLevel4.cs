@@ -1,6 +1,6 @@
 public class MonsterControllerLevel4 : UnityEngine.MonoBehaviour
 {
-	private float startPosionX;
+	private float startPositionX;
 
 	private UnityEngine.GameObject demonObj;
 
@@ -18,7 +18,7 @@ public class MonsterControllerLevel4 : UnityEngine.MonoBehaviour
 
 	private void Start()
 	{
-		this.startPosionX = base.transform.position.x;
+		this.startPositionX = base.transform.position.x;
 		this.demonObj = UnityEngine.GameObject.Find("demon");
 	}
 
